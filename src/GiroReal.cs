@@ -20,7 +20,7 @@ public class GiroReal : MonoBehaviour {
     /// The handle and the platform turn together from the same mouse delta, each at its own speed.
     /// This happens only while the character is not walking.
     /// </summary>
-    void OnMouseDrag() {
+    protected void OnMouseDrag() {
 
         persoprop = personaje.GetComponent<Personaje2>();
         if (persoprop._estaCaminando == false)
@@ -35,7 +35,7 @@ public class GiroReal : MonoBehaviour {
         }
     
     } 
-    void OnMouseUp() {
+    protected void OnMouseUp() {
         ChequearDistancia();
         moviendo = false;
     }

@@ -30,7 +30,7 @@ public class cajaZ : MonoBehaviour
    public GameObject[] naranjas;
    public GameObject[] grises;
 
-   Manila platprop;
+   NuevoRosa platprop;
 
     void OnMouseDrag()
     //chequeo que no se salga de los waypoints
