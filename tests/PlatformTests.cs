@@ -27,15 +27,8 @@ public class PlatformTests : Scene
     public void PlataformaGlidesToTheNearestPointWithinItsHeights()
     {
         Level(1);
-        GameObject handle = Tappable("handle");
-        Plataforma lift = handle.AddComponent<Plataforma>();
-        lift.platform = Make("lift");
-        lift.puntos = new[] { Make("low").transform, Make("middle", 0, 1).transform, Make("high", 0, 2).transform };
-        lift.posicionMax = new Vector3(0, 2, 0);
-        lift.DireccionDeMovimiento = Vector3.up;
-        lift.speedPlataforma = lift.speedManija = 1;
-        lift.personaje = personaje;
-        lift.NoTouch = Make("NoTouch");
+        Plataforma lift = Lift("lift", 3);
+        GameObject handle = lift.gameObject;
         Engine.Frame();
 
         Engine.Press(handle);
@@ -79,36 +72,13 @@ public class PlatformTests : Scene
         Assert.Equal(2, one.posicion);
     }
 
-    /// <summary>
-    /// Four waypoints a unit apart along the axis, under one parent object.
-    /// </summary>
-    static Transform[] Slots(GameObject conjunto, Vector3 axis, float step = 1)
-    {
-        Transform[] slots = new Transform[4];
-        for (int i = 0; i < 4; i++)
-        {
-            slots[i] = Make("slot" + i).transform;
-            slots[i].position = axis * (i * step);
-            slots[i].parent = conjunto.transform;
-        }
-        return slots;
-    }
-
     [Fact]
     public void CajfenvotiaSlidesSnapsRidesAndTogglesOnActivar()
     {
         Level(1);
-        GameObject crate = Tappable("crate");
-        Cajfenvotia caja = crate.AddComponent<Cajfenvotia>();
-        caja.ConjuntoWays = Make("ways");
-        caja.ways = Slots(caja.ConjuntoWays, Vector3.right);
-        caja.direccion = Vector3.right;
-        caja.puedeMoverse = true;
-        caja.personaje = personaje;
-        caja.plataformaParent = Make("platform");
+        Cajfenvotia caja = Crate(4, 0);
+        GameObject crate = caja.gameObject;
         caja.posicionParent = 3;
-        caja.naranjas = new[] { Make("orange") };
-        caja.grises = new[] { Make("grey") };
         Engine.Frame();
 
         Drag(crate, 3);
@@ -137,16 +107,9 @@ public class PlatformTests : Scene
     [Fact]
     public void CajaZSlidesAlongZAndStopsWhenImmobilised()
     {
-        GameObject box = Tappable("box");
-        cajaZ caja = box.AddComponent<cajaZ>();
-        caja.ConjuntoWays = Make("ways");
-        caja.ways = Slots(caja.ConjuntoWays, Vector3.forward);
-        caja.direccion = Vector3.forward;
-        caja.puedeMoverse = true;
-        caja.plataformaParent = Make("platform");
+        cajaZ caja = Box(4, 0);
+        GameObject box = caja.gameObject;
         caja.posicionParent = 2;
-        caja.naranjas = new[] { Make("orange") };
-        caja.grises = new[] { Make("grey") };
         Engine.Frame();
 
         Drag(box, 4.2f);
@@ -177,8 +140,8 @@ public class PlatformTests : Scene
         GameObject piece = Tappable("naranja", 3);
         NARANJA naranja = piece.AddComponent<NARANJA>();
         naranja.ConjuntoWays = Make("ways");
-        naranja.ways = Slots(naranja.ConjuntoWays, Vector3.right, -1);
-        foreach (Transform t in naranja.ways) t.position += new Vector3(3, 0, 0);
+        naranja.ways = Slots(naranja.ConjuntoWays, Vector3.right * -1, 4);
+        naranja.ConjuntoWays.transform.position = new Vector3(3, 0, 0);
         naranja.direccion = Vector3.right;
         naranja.personaje = personaje;
         naranja.plataformaMov = manija.lista[0];
@@ -200,7 +163,7 @@ public class PlatformTests : Scene
     [Fact]
     public void BaldosaSendsActivarOnEnteringAndLeaving()
     {
-        CineMultiple target = Make("target").AddComponent<CineMultiple>();
+        CineMultiple target = Mover("target");
         Baldosa tile = Make("tile").AddComponent<Baldosa>();
         tile.Objetivo = target.gameObject;
         GameObject visitor = Tappable("Personaje");

@@ -56,7 +56,8 @@ public abstract class Scene : IDisposable
         ways = new Idea2[count];
         for (int i = 0; i < count; i++)
         {
-            ways[i] = Tappable("way" + i, i).AddComponent<Idea2>();
+            ways[i] = Make("way" + i, i).AddComponent<Idea2>();
+            ways[i].gameObject.AddComponent<SphereCollider>();
             ways[i].gameObject.tag = "Waypoint";
             ways[i].nombre = i;
             ways[i]._personaje = personaje;
@@ -115,5 +116,88 @@ public abstract class Scene : IDisposable
         Engine.Drag(handle, x / 10, y / 10, 10);
         Engine.Release(handle);
         Engine.Frames(100);
+    }
+
+    /// <summary>
+    /// A handle sliding a platform up and down between points a unit apart; the platform starts
+    /// on point posicion.
+    /// </summary>
+    protected Plataforma Lift(string name, int points, int posicion = 0)
+    {
+        Plataforma lift = Tappable(name + " handle").AddComponent<Plataforma>();
+        lift.platform = Make(name, 0, posicion);
+        lift.puntos = new Transform[points];
+        for (int i = 0; i < points; i++) lift.puntos[i] = Make(name + " point" + i, 0, i).transform;
+        lift.posicionMax = new Vector3(0, points - 1, 0);
+        lift.DireccionDeMovimiento = Vector3.up;
+        lift.speedPlataforma = lift.speedManija = 1;
+        lift.personaje = personaje;
+        lift.NoTouch = Make(name + " NoTouch");
+        lift.posicion = posicion;
+        return lift;
+    }
+
+    /// <summary>
+    /// Slots a unit apart along the axis, under one parent object.
+    /// </summary>
+    protected static Transform[] Slots(GameObject conjunto, Vector3 axis, int count)
+    {
+        Transform[] slots = new Transform[count];
+        for (int i = 0; i < count; i++)
+        {
+            slots[i] = Make("slot" + i).transform;
+            slots[i].position = axis * i;
+            slots[i].parent = conjunto.transform;
+        }
+        return slots;
+    }
+
+    /// <summary>
+    /// A Cajfenvotia crate resting in slot posicion of its slots along x.
+    /// </summary>
+    protected Cajfenvotia Crate(int slots, int posicion)
+    {
+        Cajfenvotia caja = Tappable("crate", posicion).AddComponent<Cajfenvotia>();
+        caja.ConjuntoWays = Make("crate ways");
+        caja.ways = Slots(caja.ConjuntoWays, Vector3.right, slots);
+        caja.direccion = Vector3.right;
+        caja.puedeMoverse = true;
+        caja.personaje = personaje;
+        caja.plataformaParent = Make("crate platform");
+        caja.posicion = posicion;
+        caja.posicionParent = -1;
+        caja.naranjas = new[] { Make("orange") };
+        caja.grises = new[] { Make("grey") };
+        return caja;
+    }
+
+    /// <summary>
+    /// A cajaZ box resting in slot posicion of its slots along z.
+    /// </summary>
+    protected static cajaZ Box(int slots, int posicion)
+    {
+        cajaZ caja = Tappable("box", 0, 0, posicion).AddComponent<cajaZ>();
+        caja.ConjuntoWays = Make("box ways");
+        caja.ways = Slots(caja.ConjuntoWays, Vector3.forward, slots);
+        caja.direccion = Vector3.forward;
+        caja.puedeMoverse = true;
+        caja.plataformaParent = Make("box platform");
+        caja.posicion = posicion;
+        caja.posicionParent = -1;
+        caja.naranjas = new[] { Make("orange") };
+        caja.grises = new[] { Make("grey") };
+        return caja;
+    }
+
+    /// <summary>
+    /// A CineMultiple moving between two points two units apart.
+    /// </summary>
+    protected static CineMultiple Mover(string name)
+    {
+        CineMultiple cine = Make(name).AddComponent<CineMultiple>();
+        cine.Puntos = new[] { Make(name + " a"), Make(name + " b", 0, 2) };
+        cine.esDemovimiento = true;
+        cine.speedPlatform = 1;
+        return cine;
     }
 }
