@@ -4,9 +4,9 @@ using Xunit;
 public class PlatformTests : Scene
 {
     [Fact]
-    public void GiroRealTurnsWithTheDragAndSnapsToTheNearestPreset()
+    public void GiroRealTurnsWithTheDragAndSnapsToTheNearestPresetWhileTheCharacterStands()
     {
-        Level(1);
+        Level(2);
         GameObject handle = Tappable("handle");
         GiroReal giro = Turner<GiroReal>(handle);
         Engine.Frame();
@@ -21,12 +21,16 @@ public class PlatformTests : Scene
 
         Engine.Frames(20);
         Assert.Equal(giro.angulos[2].rotation, giro.platform.transform.rotation);
+
+        Engine.Tap(ways[1].gameObject);
+        Engine.Drag(handle, 8, 0, 10);
+        Assert.Equal(giro.angulos[2].rotation, giro.platform.transform.rotation);
     }
 
     [Fact]
-    public void PlataformaGlidesToTheNearestPointWithinItsHeights()
+    public void PlataformaGlidesToTheNearestPointWithinItsHeightsWhileTheCharacterStands()
     {
-        Level(1);
+        Level(2);
         Plataforma lift = Lift("lift", 3);
         GameObject handle = lift.gameObject;
         Engine.Frame();
@@ -45,6 +49,11 @@ public class PlatformTests : Scene
         Assert.Equal(2, lift.platform.transform.position.y);
         Engine.Release(handle);
         Assert.Equal(2, lift.posicion);
+
+        Engine.Frames(60);
+        Engine.Tap(ways[1].gameObject);
+        Engine.Drag(handle, 0, -0.5f, 10);
+        Assert.Equal(2, lift.platform.transform.position.y);
     }
 
     [Fact]
