@@ -20,7 +20,7 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>
-        /// An empty scene at build index 0 and time 0, with nothing logged.
+        /// An empty scene at build index 0 and time 0, with no build list and nothing logged.
         /// </summary>
         public static void Reset()
         {
@@ -30,6 +30,7 @@ namespace UnityEngine
             Time.time = 0;
             SceneManager.active = new Scene();
             SceneManager.pending = null;
+            SceneManager.scenesInBuild = new string[0];
             Debug.log.Clear();
             Debug.errors.Clear();
             Application.openedURL = null;
