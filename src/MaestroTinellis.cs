@@ -184,11 +184,9 @@ public class MaestroTinellis : MonoBehaviour
 							wayprop.gameObject.SetActive (false);
 						}
 					}
-				}
+				} else
 				//si el personaje está en el 14, 12 ó 13, se abre el camino después de esos 14, 12 ó 13
 				for (int i = 0; i < waysNivel_1.Length; i++) {
-					// This loop runs whatever platform 2 is, so with platform 3 away from 1 the
-					// frame ends with only 11–13 open.
 					wayprop = waysNivel_1 [i].GetComponent<Idea2> ();
 					if (i == 11 || i == 12 || i == 13) {
 						wayprop.gameObject.SetActive (true);

@@ -238,7 +238,7 @@ public class LevelTests : Scene
     [Fact]
     public void MaestroTinellisOpensByTheThirdPlatformAndSetsTheCubeTurning()
     {
-        Level(24, 15);
+        Level(24, 10);
         Plataforma[] lifts = { Lift("one", 3), Lift("two", 3), Lift("three", 2, 1) };
         MovimientoCine cube = Make("cube").AddComponent<MovimientoCine>();
         cube.DireccionPlatform = Make("cube target").transform;
@@ -251,6 +251,17 @@ public class LevelTests : Scene
         maestro.plataforma3 = lifts[2].gameObject;
         maestro.Cubex = cube.gameObject;
         Engine.Frames(2);
+        Assert.Equal("10 11 12 13 14 15 16", Open);
+        WalkTo(14);
+        Assert.Equal("11 12 13 14 15 16 17 18 19", Open);
+
+        Drag(lifts[2].gameObject, 0, -1);
+        Assert.Equal("10 11 12 13", Open);
+        Drag(lifts[1].gameObject, 0, 1);
+        Assert.Equal("11 12 13", Open);
+
+        Drag(lifts[2].gameObject, 0, 1);
+        WalkTo(15);
         Assert.Equal("14 15 16 17 18 19 20", Open);
         Assert.True(cube.activado);
 
