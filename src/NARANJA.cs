@@ -130,6 +130,7 @@ public class NARANJA : MonoBehaviour
 		if (posicion == 0) {
 			if (platprop.posicion == 3) {
 				transform.parent = null;
+				ConjuntoWays.transform.parent = null;
 			}
 		}
 
