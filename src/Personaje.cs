@@ -21,6 +21,7 @@ public class Personaje : MonoBehaviour
     void Caminar() 
     {
         _estaCaminando = true;
+        speed = 0;
         // Starts at the last element and counts down.
         NextPosition = _camino.Count - 1;
         

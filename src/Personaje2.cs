@@ -21,6 +21,7 @@ public class Personaje2 : MonoBehaviour {
 	
 	void Caminar () {
 		_estaCaminando = true;
+		speed = 0;
 		// The path must be non-empty, or NextPosition becomes -1 and the next Update indexes out
 		// of range.
 		NextPosition = (_camino.Count - 1);
@@ -30,7 +31,7 @@ public class Personaje2 : MonoBehaviour {
 		if (_estaCaminando) {
 			robot.SendMessage ("Mover");
 			// speed counts time since the last waypoint. The lerp factor speed * velocidad
-			// therefore grows until the step becomes a snap, and it resets to 0 at each waypoint.
+			// therefore grows until the step becomes a snap, and it resets to 0 at each walk and waypoint.
 			speed += Time.deltaTime;
 			wayprop = _camino [NextPosition].GetComponent<Idea2> ();		
 			if (wayprop._especial) {
