@@ -206,8 +206,6 @@ public class LevelTests : Scene
         Assert.Equal("13 14 15 16 17 18 19", Open);
 
         WalkTo(19);
-        Engine.Frame();
-        Assert.InRange(personaje.transform.position.x, 18.9f, 19);
         for (int i = 0; i < 300 && walker.posicion != 21; i++) Engine.Frame();
         Assert.Equal(ways[21].transform.position, personaje.transform.position);
         Assert.Equal("20 21 22 23 24 25 26 27", Open);

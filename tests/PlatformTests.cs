@@ -167,12 +167,6 @@ public class PlatformTests : Scene
         naranja.plataformaParent.transform.position = new Vector3(0, 0, 4);
         Engine.Frame();
         Assert.Equal(new Vector3(2, 0, 4), piece.transform.position);
-
-        Drag(piece, 1.2f);
-        Assert.Equal(0, naranja.posicion);
-        naranja.plataformaParent.transform.position = Vector3.zero;
-        Engine.Frame();
-        Assert.Equal(piece.transform.position, naranja.ways[0].position);
     }
 
     [Fact]

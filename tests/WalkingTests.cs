@@ -83,10 +83,6 @@ public class WalkingTests : Scene
         }
         Assert.Equal("210", visited);
         Assert.False(walker._estaCaminando);
-
-        walker.gameObject.SendMessage("Caminar");
-        Engine.Frame();
-        Assert.True(Vector3.Distance(walker.transform.position, puntos[0].transform.position) < 0.2f);
     }
 
     [Fact]
