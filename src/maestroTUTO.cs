@@ -15,7 +15,7 @@ public class maestroTUTO : MonoBehaviour
     Personaje2 persoprop;
     public GameObject[] ways;
     BoxCollider colliders;
-    bool asd, qwe;
+    bool mostrarWays, dosEjecutado;
 
     private void Start()
     {
@@ -32,33 +32,33 @@ public class maestroTUTO : MonoBehaviour
     public void Listo()
     {
         // Until this runs, the marker logic in Update does nothing.
-        asd = true;
+        mostrarWays = true;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // qwe makes the position-3 step run only once.
-        if (!qwe)
+        // dosEjecutado makes the position-3 step run only once.
+        if (!dosEjecutado)
         {
             persoprop = perso.GetComponent<Personaje2>();
             if (persoprop.posicion == 3)
             {
-                // Clearing asd pauses marker updates until Listo is called again, so the markers
-                // hidden below stay hidden.
-                asd = false;
+                // Clearing mostrarWays pauses marker updates until Listo is called again, so the
+                // markers hidden below stay hidden.
+                mostrarWays = false;
                 for (int i = 0; i < ways.Length; i++)
                 {
                     ways[i].SetActive(false);
                 }
                 flow.ExecuteBlock("DOS");
-                qwe = true;
+                dosEjecutado = true;
                 colliders.enabled = true;
             }
             
         }
         
-            if (asd)
+            if (mostrarWays)
             {
                 persoprop = perso.GetComponent<Personaje2>();
                 platprop = plat.GetComponent<Plataforma>();
