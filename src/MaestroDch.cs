@@ -25,7 +25,7 @@ public class MaestroDch : MonoBehaviour {
         // Next scene by build index. The rules below still run during this frame.
         if (persoprop.posicion == wayFinal)
         {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex + 1);
+            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
 
        

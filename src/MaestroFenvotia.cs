@@ -14,7 +14,7 @@ public class MaestroFenvotia : MonoBehaviour {
     public bool primeraVezCaja = true;
     public GameObject manijaAct;
     public GameObject Plataforma2;
-    private CineMultiple platporp2;
+    private CineMultiple platprop2;
 
     /// <summary>
     /// Runs every frame, rebuilding which ways are active from the character's waypoint, the crate
@@ -23,7 +23,7 @@ public class MaestroFenvotia : MonoBehaviour {
     /// </summary>
     void Update () {
 
-        platporp2 = Plataforma2.GetComponent<CineMultiple>();
+        platprop2 = Plataforma2.GetComponent<CineMultiple>();
         cajaprop = caja.GetComponent<Cajfenvotia>();
         persoprop = personaje.GetComponent<Personaje2>();
         palancaProp = palanca.GetComponent<NuevoRosa>();
@@ -301,7 +301,7 @@ public class MaestroFenvotia : MonoBehaviour {
         }
 
         if (persoprop.posicion==33) {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex + 1);
+            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
 	}
 }

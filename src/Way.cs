@@ -147,7 +147,7 @@ public class Way : MonoBehaviour
              }
              else if(transform.position == posicionEspecial && direccionCreciente == false)
              {
-                 speed = 0;;
+                 speed = 0;
                  posActual--;
              }
         }
