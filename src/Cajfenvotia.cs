@@ -13,7 +13,7 @@ public class Cajfenvotia : MonoBehaviour {
     public Vector3 direccion;
     public float _raycast;
     public Color color;
-    float distanciaMayor, distancia;
+    float distanciaMenor, distancia;
     Transform Destino;
     public bool moviendo;
     public GameObject plataformaMov;
@@ -150,15 +150,15 @@ public class Cajfenvotia : MonoBehaviour {
     void ChequearDistancia() {
 
         distancia = Vector3.Distance(transform.position, ways[0].transform.position);
-        distanciaMayor = distancia;
+        distanciaMenor = distancia;
         Destino = ways[0];
         posicion = 0;
 
         for (int i = 1; i < ways.Length; i++)
         {
             distancia = Vector3.Distance(transform.position, ways[i].position);
-            if (distancia < distanciaMayor) {
-                distanciaMayor = distancia;
+            if (distancia < distanciaMenor) {
+                distanciaMenor = distancia;
                 Destino = ways[i];
                 posicion = i;
                 

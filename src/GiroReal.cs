@@ -8,7 +8,7 @@ public class GiroReal : MonoBehaviour {
     bool moviendo;
     public Transform[] angulos;
     public int posicion = 1;
-    float distanciaMayor, distancia;
+    float distanciaMenor, distancia;
     Transform Destino;
     bool NoPrimeraVez;
     public Vector3 DireccionDeRotacionManija;
@@ -46,7 +46,7 @@ public class GiroReal : MonoBehaviour {
          // The nearest preset is chosen by the angle between forward vectors, so roll around
          // forward is ignored. Ties keep the lower index.
          distancia = Vector3.Angle(platform.transform.forward, angulos[0].forward);
-         distanciaMayor = distancia;
+         distanciaMenor = distancia;
          Destino = angulos[0];
         posicion = 0;
 
@@ -54,9 +54,9 @@ public class GiroReal : MonoBehaviour {
         {
             distancia = Vector3.Angle(platform.transform.forward, angulos[i].forward);
 
-            if (distancia < distanciaMayor)
+            if (distancia < distanciaMenor)
             {
-                distanciaMayor = distancia;
+                distanciaMenor = distancia;
                 Destino = angulos[i];
                 posicion = i;
             }

@@ -15,7 +15,7 @@ public class NARANJA : MonoBehaviour
 	public Vector3 direccion;
 	public float _raycast;
 	public Color color;
-	float distanciaMayor, distancia;
+	float distanciaMenor, distancia;
 	Transform Destino;
 	public bool moviendo;
 	public GameObject plataformaMov;
@@ -87,15 +87,15 @@ public class NARANJA : MonoBehaviour
 	void ChequearDistancia ()
 	{
 		distancia = Vector3.Distance (transform.position, ways [0].transform.position);
-		distanciaMayor = distancia;
+		distanciaMenor = distancia;
 		Destino = ways [0];
 		posicion = 0;
 
 		// The nearest entry wins. The comparison is strict, so a tie keeps the lower index.
 		for (int i = 1; i < ways.Length; i++) {
 			distancia = Vector3.Distance (transform.position,ways[i].position);
-			if(distancia < distanciaMayor){
-				distanciaMayor = distancia;
+			if(distancia < distanciaMenor){
+				distanciaMenor = distancia;
 				Destino = ways[i];
 				posicion = i;
 			}

@@ -13,7 +13,7 @@ public class Plataforma : MonoBehaviour
 	//PUNTOS ENTRE LOS CUALES SE MOVERA LA PLATAFORMA, PUEDEN SER TODOS LOS QUE SE QUIERAN
 	public Transform[] puntos;
 	//VARIABLES RELACIONADAS CON LOS PUNTOS
-	private float distanciaMayor;
+	private float distanciaMenor;
 	private float distancia;
 	private Transform Destino;
 	private bool NoPrimeraVez;
@@ -82,7 +82,7 @@ public class Plataforma : MonoBehaviour
 		distancia = Vector3.Distance (platform.transform.position, puntos [0].transform.position);
 		// Holds the smallest distance so far; strict < keeps the lower index on ties. Needs at
 		// least one point.
-		distanciaMayor = distancia;
+		distanciaMenor = distancia;
 		Destino = puntos[0];
 		posicion = 0;
 
@@ -93,10 +93,10 @@ public class Plataforma : MonoBehaviour
 			distancia = Vector3.Distance (platform.transform.position, puntos[i].position);
 			//SI LA DISTANCIA ENTRE EL PUNTO DE REFERENCIA Y LA PLATAFORMA ES MAYOR QUE LA
 			//DISTANCIA ENTRE PUNTO i Y P LA PLATAFORMA
-			if (distancia < distanciaMayor) 
+			if (distancia < distanciaMenor) 
 			{
 				//DIGO QUE EL PUNTO AL QUE ME VOY A MOVER ES EL MAS CERCANO EN i
-				distanciaMayor = distancia;
+				distanciaMenor = distancia;
 				Destino = puntos [i];
 				posicion = i;
 			}

@@ -16,7 +16,7 @@ public class cajaZ : MonoBehaviour
     public float _raycast;
     public Color color;
 
-   float distanciaMayor;
+   float distanciaMenor;
    float distancia;
    Transform Destino;
    public bool moviendo;
@@ -120,7 +120,7 @@ public class cajaZ : MonoBehaviour
      {
          //me fijo con cual punto esta a la menor distancia
          distancia = Vector3.Distance(transform.position, ways[0].transform.position);
-        distanciaMayor = distancia;
+        distanciaMenor = distancia;
         Destino = ways[0];
 
         posicion = 0;
@@ -129,9 +129,9 @@ public class cajaZ : MonoBehaviour
         {
             distancia = Vector3.Distance(transform.position, ways[i].position);
 
-            if (distancia < distanciaMayor)
+            if (distancia < distanciaMenor)
             {
-                distanciaMayor = distancia;
+                distanciaMenor = distancia;
                 Destino = ways[i];
                 posicion = i;   
             }
