@@ -48,7 +48,7 @@ public class Cajfenvotia : MonoBehaviour {
                 if (transform.position.x <= ways[ways.Length - 1].position.x)
                 {
 
-                    transform.Translate(direccion * (Input.GetAxisRaw("Mouse X") * (speed)));
+                    transform.Translate(direccion * (Input.GetAxisRaw("Mouse X") * speed));
                    
                 }
                 else { transform.position = ways[ways.Length - 1].position; }

@@ -28,10 +28,10 @@ public class GiroReal : MonoBehaviour {
             // Until the first drag, Destino is unset, so Update must not try to snap the platform.
             NoPrimeraVez = true;           
 
-            transform.Rotate(DireccionDeRotacionManija * (Input.GetAxisRaw("Mouse X") * (speedManija)));
+            transform.Rotate(DireccionDeRotacionManija * (Input.GetAxisRaw("Mouse X") * speedManija));
             moviendo = true;
 
-            platform.transform.Rotate(DireccionDeRotacionPlataforma * (Input.GetAxisRaw("Mouse X") * (speedPlataforma)));
+            platform.transform.Rotate(DireccionDeRotacionPlataforma * (Input.GetAxisRaw("Mouse X") * speedPlataforma));
         }
     
     } 

@@ -24,7 +24,7 @@ public class Personaje2 : MonoBehaviour {
 		speed = 0;
 		// The path must be non-empty, or NextPosition becomes -1 and the next Update indexes out
 		// of range.
-		NextPosition = (_camino.Count - 1);
+		NextPosition = _camino.Count - 1;
 	}
 	
 	void Update () {
