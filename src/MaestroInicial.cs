@@ -141,10 +141,10 @@ public class MaestroInicial : MonoBehaviour
 			personaje.transform.position = this.waysNivel_1 [20].transform.position;
 			// FindGameObjectsWithTag returns only active objects. The next loop also resets path
 			// entries that may currently be inactive.
-			GameObject[] x = GameObject.FindGameObjectsWithTag ("Waypoint");
-			for (int i = 0; i < x.Length; i++) {
-				Idea2 y = x [i].GetComponent<Idea2> ();
-				y._usado = false;
+			GameObject[] list = GameObject.FindGameObjectsWithTag ("Waypoint");
+			for (int i = 0; i < list.Length; i++) {
+				Idea2 _waypoint = list [i].GetComponent<Idea2> ();
+				_waypoint._usado = false;
 			}
 			for (int i = 0; i < persoprop._camino.Count; i++) {
 				wayprop = persoprop._camino [i].GetComponent<Idea2> ();
@@ -164,10 +164,10 @@ public class MaestroInicial : MonoBehaviour
 			// Personaje2 does not overwrite posicion while walking.
 			persoprop.posicion = 17;
 			personaje.transform.position = this.waysNivel_1 [19].transform.position;
-			GameObject[] x = GameObject.FindGameObjectsWithTag ("Waypoint");
-			for (int i = 0; i < x.Length; i++) {
-				Idea2 y = x [i].GetComponent<Idea2> ();
-				y._usado = false;
+			GameObject[] list = GameObject.FindGameObjectsWithTag ("Waypoint");
+			for (int i = 0; i < list.Length; i++) {
+				Idea2 _waypoint = list [i].GetComponent<Idea2> ();
+				_waypoint._usado = false;
 			}
 			for (int i = 0; i < persoprop._camino.Count; i++) {
 				wayprop = persoprop._camino [i].GetComponent<Idea2> ();
